@@ -1,0 +1,60 @@
+using UnityEngine;
+
+/// <summary>
+/// Draws the acceleration bar as an empty button whose landscape width grows with
+/// Controller.Player.
+/// </summary>
+public class Acceleration_Fill : MonoBehaviour {
+	public float native_width  = 1920;    // The resolution the GUI is to use.
+    public float native_height = 1080;    // The resolution the GUI is to use.
+	
+    public float xPositionPortrait = 1;
+	public float yPositionPortrait = 1;
+	public float xSizePortrait = 1;
+	public float ySizePortrait = 1;
+	public float xPositionLandScape = 1;
+	public float yPositionLandScape = 1;
+	public float xSizeLandScape = 1;
+	public float ySizeLandScape = 1;
+	public GUISkin guiSkin;
+	public GUIStyle style_1;
+    public int depth=1; 
+	
+	public void Update () {
+		// A Player value outside 1..10 matches no line, so the last width set stays.
+		if(Controller.Player == 1)  xSizeLandScape = 200;
+		if(Controller.Player == 2)  xSizeLandScape = 260;
+		if(Controller.Player == 3)  xSizeLandScape = 320;
+		if(Controller.Player == 4)  xSizeLandScape = 340;
+		if(Controller.Player == 5)  xSizeLandScape = 360;
+		if(Controller.Player == 6)  xSizeLandScape = 390;
+		if(Controller.Player == 7)  xSizeLandScape = 410;
+		if(Controller.Player == 8)  xSizeLandScape = 430;
+		if(Controller.Player == 9)  xSizeLandScape = 440;
+		if(Controller.Player == 10) xSizeLandScape = 450;
+	}
+	public void OnGUI () {
+		GUI.depth = depth;
+		
+		// Set the GUI to use our skin. This just saves us from having to
+        // explicitly specify it for each GUI element.
+        GUI.skin = guiSkin;
+		
+		// Compute how much we need to scale the GUI by to fit the screen.
+        float rx = Screen.width / native_width;
+        // Example: on 1280x720, rx = ry = 1280/1920 ≈ 0.667, so a 450-wide bar draws 300 pixels
+        // wide.
+        float ry = Screen.height / native_height;
+		// Set the GUI matrix so that everything we draw from this point forward
+        // will be scaled accordingly.    
+        GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
+		
+		// An 800-pixel-wide screen always takes the landscape rect, whatever its orientation.
+		if(Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight || Screen.orientation == ScreenOrientation.Landscape) {
+		// The click result is ignored; the button only shows the fill through style_1.
+		if(GUI.Button(new Rect( xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), string.Empty, style_1)) {}
+		} else {
+		if(GUI.Button(new Rect(             xPositionPortrait, yPositionPortrait, xSizePortrait,               ySizePortrait), string.Empty, style_1)) {}
+		}
+	}
+}
