@@ -13,6 +13,7 @@ public class Button_Play : MonoBehaviour {
 		if(Controller.controls == "Swipe")  {Instantiate(gui_swipe);}
 		else                                Instantiate(gui_buttons);
 		Instantiate(finishline);
+		Controller.canPlay = true;
 		// The button removes itself, so play cannot start twice.
 		Destroy(gameObject);
 	}
