@@ -18,11 +18,7 @@ public abstract class SceneTest {
 		Screen.width = 1920; Screen.height = 1080; Screen.orientation = ScreenOrientation.Landscape;
 	}
 
-	protected static GameObject Prefab (string name) {
-		var template = Host.Place(name);
-		template.prefab = true;
-		return template;
-	}
+	protected static GameObject Prefab (string name) => Host.Place(name, prefab: true);
 
 	protected static void Run (float seconds) {
 		for (float time = 0; time < seconds; time += 0.25f) Host.Frame(0.25f);

@@ -20,9 +20,9 @@ namespace UnityEngine {
 			Time.time = 0;
 		}
 
-		/// <summary>Puts an object in the scene at (x, 0, z), under parent, with a width x length box trigger where a width is given.</summary>
-		public static GameObject Place (string name, string tag = "Untagged", float x = 0, float z = 0, float width = 0, float length = 1, GameObject parent = null) {
-			var placed = new GameObject(name) { tag = tag };
+		/// <summary>Puts an object in the scene, or a prefab, at (x, 0, z), under parent, with a width x length box trigger where a width is given.</summary>
+		public static GameObject Place (string name, string tag = "Untagged", float x = 0, float z = 0, float width = 0, float length = 1, GameObject parent = null, bool prefab = false) {
+			var placed = new GameObject(name) { tag = tag, prefab = prefab };
 			if (parent != null) placed.transform.parent = parent.transform;
 			placed.transform.position = new Vector3(x, 0, z);
 			if (width > 0) placed.AddComponent<Collider>().size = new Vector3(width, 1, length);
