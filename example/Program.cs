@@ -1,6 +1,7 @@
 // The start: builds in code the race scene that the engine would load, presses Play, runs frames
 // until the race is won, lost or crashed, and prints what happened.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public static class Program {
@@ -26,7 +27,8 @@ public static class Program {
 		// A segment 100 long: the next one spawns when the player enters its creator.
 		var segment = Host.Place("Segment", x: 1.6f, prefab: true);
 		var creator = Host.Place("Creator", x: 1.6f, z: 10, width: 4, parent: segment).AddComponent<Level_Creator>();
-		creator.level = new[] { segment };
+		// A level picks among its first levelQTY segments (12 at most); the stand-in draws nothing, so all are this one.
+		creator.level = Enumerable.Repeat(segment, 12).ToArray();
 		creator.distance = 100;
 		Host.Place("Destructor", x: 1.6f, z: 100, width: 4, parent: segment).AddComponent<Level_Destructor>();
 		Host.Place("Middle", x: 1.6f, z: 50, width: 0.6f, length: 100, parent: segment).AddComponent<Middle_Detector>();

@@ -28,7 +28,7 @@ public class Level_Creator : MonoBehaviour {
 	public void OnTriggerEnter (Collider other) {
 		if(other.tag == "Player") {
 		GameObject newLevel;
-		newLevel = (GameObject)Instantiate(level[0]);
+		newLevel = (GameObject)Instantiate(level[Random.Range(0,levelQTY)]);
 		var float_hold_position = Controller.levelPositionZ + distance;
 		Vector3 levelPosition = newLevel.transform.position;
 		levelPosition.z = float_hold_position;

@@ -55,7 +55,9 @@ public class RaceTests : SceneTest {
 	public void EnteringACreatorSpawnsTheNextSegmentOnceAndLeavingADestructorRemovesItsSegmentASecondLater () {
 		var segment = Prefab("Segment");
 		var creator = Host.Place("Creator", z: 10, width: 4, parent: segment).AddComponent<Level_Creator>();
-		creator.level = new[] { segment };
+		// Level 1 picks among 6 segments; with the tests' seed the pick is the second.
+		var other = Prefab("Other");
+		creator.level = new[] { other, segment, other, other, other, other };
 		creator.distance = 100;
 		Host.Place("Destructor", z: 100, width: 4, parent: segment).AddComponent<Level_Destructor>();
 		var first = (GameObject)Object.Instantiate(segment);
