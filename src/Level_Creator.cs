@@ -29,9 +29,8 @@ public class Level_Creator : MonoBehaviour {
 		if(other.tag == "Player") {
 		GameObject newLevel;
 		newLevel = (GameObject)Instantiate(level[Random.Range(0,levelQTY)]);
-		var float_hold_position = Controller.levelPositionZ + distance;
 		Vector3 levelPosition = newLevel.transform.position;
-		levelPosition.z = float_hold_position;
+		levelPosition.z = Controller.levelPositionZ + distance;
 		newLevel.transform.position = levelPosition;
 		// Removing the trigger makes each segment spawn only one successor.
 		Destroy(gameObject);

@@ -9,14 +9,12 @@ public class Middle_Detector : MonoBehaviour {
 	public void OnTriggerStay(Collider other){
 		if(other.tag == "Vehicle") {
 			if(other.transform.position.x > transform.parent.transform.position.x) {
-				var float_hold_newPosition = other.transform.position.x + 1 * Time.deltaTime; 
 				Vector3 otherPosition = other.transform.position;
-				otherPosition.x = float_hold_newPosition;
+				otherPosition.x = other.transform.position.x + 1 * Time.deltaTime;
 				other.transform.position = otherPosition;
 			} else {
-				var float_hold_position = other.transform.position.x - 1 * Time.deltaTime; 
 				Vector3 otherPosition = other.transform.position;
-				otherPosition.x = float_hold_position;
+				otherPosition.x = other.transform.position.x - 1 * Time.deltaTime;
 				other.transform.position = otherPosition;
 			}	
 		}

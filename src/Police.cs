@@ -18,16 +18,14 @@ public class Police : MonoBehaviour {
 	public void Update () {
 		// SIDE
 		if(transform.position.x   < player.transform.position.x-0.2f) {
-			var float_hold_position_X = transform.position.x + 2 * Time.deltaTime; 
 			Vector3 policePosition = transform.position;
-			policePosition.x = float_hold_position_X;
+			policePosition.x = transform.position.x + 2 * Time.deltaTime;
 			transform.position = policePosition;
 		}
 		
 		if(transform.position.x >  player.transform.position.x+0.2f) {
-			var float_hold_position_minus_X = transform.position.x - 2 * Time.deltaTime; 
 			Vector3 policePosition = transform.position;
-			policePosition.x = float_hold_position_minus_X;
+			policePosition.x = transform.position.x - 2 * Time.deltaTime;
 			transform.position = policePosition;
 		}
 		

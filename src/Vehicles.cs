@@ -32,16 +32,14 @@ public class Vehicles : MonoBehaviour {
 		
 		// Outside 0.32..2.91 on x the car drifts back at 2 units per second.
 		if(transform.position.x > right_limit) {
-		 var float_hold_position_minus = transform.position.x - 2 * Time.deltaTime; 
 		 Vector3 vehiclePosition = transform.position;
-		 vehiclePosition.x = float_hold_position_minus;
+		 vehiclePosition.x = transform.position.x - 2 * Time.deltaTime;
 		 transform.position = vehiclePosition;
 		}
 		
 		if(transform.position.x < left_limit) {
-		 var float_hold_position = transform.position.x + 2 * Time.deltaTime; 
 		 Vector3 vehiclePosition = transform.position;
-		 vehiclePosition.x = float_hold_position;
+		 vehiclePosition.x = transform.position.x + 2 * Time.deltaTime;
 		 transform.position = vehiclePosition;
 		}
 		
