@@ -51,11 +51,7 @@ public class Vehicles : MonoBehaviour {
 		  var police_car_Clone = (GameObject)Instantiate(police_car);
 		  Vector3 policePosition = police_car_Clone.transform.position;
 		  policePosition.x = transform.position.x;
-		  police_car_Clone.transform.position = policePosition;
-		  policePosition = police_car_Clone.transform.position;
 		  policePosition.y = transform.position.y;
-		  police_car_Clone.transform.position = policePosition;
-		  policePosition = police_car_Clone.transform.position;
 		  // The police car takes this car's x and y and starts 2 units further back.
 		  policePosition.z = transform.position.z - 2;
 		  police_car_Clone.transform.position = policePosition;

@@ -19,13 +19,9 @@ public class Vehicles_Emitter : MonoBehaviour {
 			GameObject vehicle_Clone;
 			// The upper bound is excluded, giving indices 0..vehiclesQTY-1.
 			vehicle_Clone = (GameObject)Instantiate(vehicles[Random.Range(0,vehiclesQTY)]);
-			var position_X = transform.position.x;
 			Vector3 clonePosition = vehicle_Clone.transform.position;
-			clonePosition.x = position_X;
-			vehicle_Clone.transform.position = clonePosition;
-			var position_Z = transform.position.z;
-			clonePosition = vehicle_Clone.transform.position;
-			clonePosition.z = position_Z;
+			clonePosition.x = transform.position.x;
+			clonePosition.z = transform.position.z;
 			vehicle_Clone.transform.position = clonePosition;
 			}
 		
