@@ -37,14 +37,14 @@ public class Police : MonoBehaviour {
 		
 		if(Controller.police == true && stop == false) {
 		// Below acceleration 1.96 the gap shrinks by 0.4 per second.
-		if(!(Player_Handle.acceleration >= 1.96f))
+		if(Player_Handle.acceleration < 1.96f)
 		  distance = distance - 0.4f *Time.deltaTime;
 		  
 		// Above 1.8 the gap moves toward 1.4; between 1.8 and 1.96 both rules apply.
-		if(!(Player_Handle.acceleration <= 1.8f)) {
-		if(!(distance >= 1.4f))
+		if(Player_Handle.acceleration > 1.8f) {
+		if(distance < 1.4f)
 		  distance = distance + 0.4f * Time.deltaTime;
-		if(!(distance <= 1.4f))
+		if(distance > 1.4f)
 		  distance = distance - 0.4f *Time.deltaTime;
 		}
 		}
