@@ -10,11 +10,11 @@ public class Middle_Detector : MonoBehaviour {
 		if(other.tag == "Vehicle") {
 			if(other.transform.position.x > transform.parent.transform.position.x) {
 				Vector3 otherPosition = other.transform.position;
-				otherPosition.x = other.transform.position.x + 1 * Time.deltaTime;
+				otherPosition.x = otherPosition.x + 1 * Time.deltaTime;
 				other.transform.position = otherPosition;
 			} else {
 				Vector3 otherPosition = other.transform.position;
-				otherPosition.x = other.transform.position.x - 1 * Time.deltaTime;
+				otherPosition.x = otherPosition.x - 1 * Time.deltaTime;
 				other.transform.position = otherPosition;
 			}	
 		}

@@ -19,13 +19,13 @@ public class Police : MonoBehaviour {
 		// SIDE
 		if(transform.position.x   < player.transform.position.x-0.2f) {
 			Vector3 policePosition = transform.position;
-			policePosition.x = transform.position.x + 2 * Time.deltaTime;
+			policePosition.x = policePosition.x + 2 * Time.deltaTime;
 			transform.position = policePosition;
 		}
 		
 		if(transform.position.x >  player.transform.position.x+0.2f) {
 			Vector3 policePosition = transform.position;
-			policePosition.x = transform.position.x - 2 * Time.deltaTime;
+			policePosition.x = policePosition.x - 2 * Time.deltaTime;
 			transform.position = policePosition;
 		}
 		

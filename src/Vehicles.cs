@@ -33,13 +33,13 @@ public class Vehicles : MonoBehaviour {
 		// Outside 0.32..2.91 on x the car drifts back at 2 units per second.
 		if(transform.position.x > right_limit) {
 		 Vector3 vehiclePosition = transform.position;
-		 vehiclePosition.x = transform.position.x - 2 * Time.deltaTime;
+		 vehiclePosition.x = vehiclePosition.x - 2 * Time.deltaTime;
 		 transform.position = vehiclePosition;
 		}
 		
 		if(transform.position.x < left_limit) {
 		 Vector3 vehiclePosition = transform.position;
-		 vehiclePosition.x = transform.position.x + 2 * Time.deltaTime;
+		 vehiclePosition.x = vehiclePosition.x + 2 * Time.deltaTime;
 		 transform.position = vehiclePosition;
 		}
 		
